@@ -158,9 +158,6 @@ public class TextMeshProAppearing : MonoBehaviour
                 // the same colour would both count as correct.
                 if (imageObject.color.Equals(correctColor))
                 {
-                    // This is reset just before the check below, so the point is always awarded on
-                    // a correct answer even after a wrong try on the same question.
-                    respondioInc = false;
                     // Respuesta correcta
 
                     // Incrementar el índice de la pregunta actual
@@ -177,6 +174,9 @@ public class TextMeshProAppearing : MonoBehaviour
                             audioSource.clip = correcSound;
                             audioSource.Play();
                         }
+                        // Reset after the check above, so a wrong try withholds the point of its
+                        // question only.
+                        respondioInc = false;
                         // Hides every button first so that only the current question's pair is
                         // visible.
                         HideOptionButtons();
