@@ -14,7 +14,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-    const string Commands = "commands: click OBJECT METHOD [ARG], wait SECONDS, key Escape|Jump, axis X, drag OBJECT X Y, collide A B";
+    const string Commands = "commands: click OBJECT METHOD [ARG], wait SECONDS, key Escape|Jump, axis X, drag OBJECT X Y, collide A B, leave A B";
 
     public static void Main(string[] args)
     {
@@ -71,6 +71,10 @@ public static class Program
                     break;
                 case ("collide", 3):
                     Host.Collide(Find(w[1]), Find(w[2]));
+                    Frame();
+                    break;
+                case ("leave", 3):
+                    Host.Leave(Find(w[1]), Find(w[2]));
                     Frame();
                     break;
                 default:

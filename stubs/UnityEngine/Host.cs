@@ -91,6 +91,13 @@ namespace UnityEngine
             foreach (Component c in b.GetComponents<Component>()) Send(c, "OnCollisionEnter2D", new Collision2D(a));
         }
 
+        /// <summary>A stops touching B: OnCollisionExit2D on both, each with the other.</summary>
+        public static void Leave(GameObject a, GameObject b)
+        {
+            foreach (Component c in a.GetComponents<Component>()) Send(c, "OnCollisionExit2D", new Collision2D(b));
+            foreach (Component c in b.GetComponents<Component>()) Send(c, "OnCollisionExit2D", new Collision2D(a));
+        }
+
         internal static void End(string how)
         {
             ended = how;
