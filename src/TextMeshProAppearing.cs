@@ -188,7 +188,11 @@ public class TextMeshProAppearing : MonoBehaviour
                         // Todas las preguntas se han respondido correctamente
                         if (final == false)
                         {
-                            respuestas++;
+                            // Un intento fallido también quita el punto de la última pregunta
+                            if (respondioInc == false)
+                            {
+                                respuestas++;
+                            }
                             textRespuestas.text = respuestas.ToString();
 
                             puntos.text = respuestas.ToString();

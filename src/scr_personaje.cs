@@ -14,6 +14,7 @@ public class scr_personaje : MonoBehaviour
     private Rigidbody2D rb;
 
     private float moveX;
+    private int suelosTocados; // Suelos que el personaje toca ahora
 
     public AudioSource audioSource; // Referencia al componente AudioSource
     public AudioClip jumpSound;    // Sonido del salto
@@ -33,7 +34,8 @@ public class scr_personaje : MonoBehaviour
     void Update()
     {
         // Detectar entrada de movimiento
-        moveX = Input.GetAxis("Horizontal");
+        // Los botones táctiles, mientras se mantienen, valen como el eje
+        moveX = isMovingRight ? 1f : isMovingLeft ? -1f : Input.GetAxis("Horizontal");
 
         // Aplicar movimiento al personaje
         rb.velocity = new Vector2(moveX * moveSpeed, rb.velocity.y);
@@ -64,7 +66,17 @@ public class scr_personaje : MonoBehaviour
         // Verificar si el personaje ha aterrizado en el suelo
         if (collision.gameObject.CompareTag("Ground"))
         {
+            suelosTocados++;
             isJumping = true;
+        }
+    }
+
+    private void OnCollisionExit2D(Collision2D collision)
+    {
+        // Al dejar el último suelo sin saltar, ya no puede saltar en el aire
+        if (collision.gameObject.CompareTag("Ground") && --suelosTocados == 0)
+        {
+            isJumping = false;
         }
     }
 

@@ -38,6 +38,15 @@ public class NivelColoresTests
         Play.Do($"collide person {Swatches(3).right}");
         Assert.Equal("2", Play.Text("puntos"));
         Assert.Equal(before + 2, Play.Total);
+
+        // A wrong try on the last question withholds its point too.
+        Play.Start("NivelColores");
+        Play.Do("wait 8");
+        Play.Do($"collide person {Swatches(1).right}");
+        Play.Do($"collide person {Swatches(2).right}");
+        (right, wrong) = Swatches(3);
+        Play.Do($"collide person {wrong}", $"collide person {right}");
+        Assert.Equal("2", Play.Text("puntos"));
     }
 
     [Fact]
@@ -59,9 +68,12 @@ public class NivelColoresTests
         Assert.Equal(true, animator.parameters["enPiso"]);
         Assert.Contains("sound: salto", Play.Do("key Jump"));
         Assert.Equal(7f, body.velocity.y);
-        Assert.DoesNotContain("sound: salto", Play.Do("click person OnJumpButtonClicked"));
+        Assert.DoesNotContain("sound: salto", Play.Do("leave person ground", "click person OnJumpButtonClicked"));
         Play.Do("collide person ground", "click person OnJumpButtonClicked");
         Assert.Equal(14f, body.velocity.y);
+        // The jump leaves the ground; walking off it after landing leaves no jump in the air.
+        Play.Do("leave person ground", "collide person ground", "leave person ground");
+        Assert.DoesNotContain("sound: salto", Play.Do("key Jump"));
     }
 
     [Fact]
