@@ -85,17 +85,15 @@ namespace UnityEngine
         public static void HoldAxis(float value) => Input.horizontal = Math.Clamp(value, -1f, 1f);
 
         /// <summary>A touches B: OnCollisionEnter2D on both, each with the other.</summary>
-        public static void Collide(GameObject a, GameObject b)
-        {
-            foreach (Component c in a.GetComponents<Component>()) Send(c, "OnCollisionEnter2D", new Collision2D(b));
-            foreach (Component c in b.GetComponents<Component>()) Send(c, "OnCollisionEnter2D", new Collision2D(a));
-        }
+        public static void Collide(GameObject a, GameObject b) => Contact(a, b, "OnCollisionEnter2D");
 
         /// <summary>A stops touching B: OnCollisionExit2D on both, each with the other.</summary>
-        public static void Leave(GameObject a, GameObject b)
+        public static void Leave(GameObject a, GameObject b) => Contact(a, b, "OnCollisionExit2D");
+
+        static void Contact(GameObject a, GameObject b, string message)
         {
-            foreach (Component c in a.GetComponents<Component>()) Send(c, "OnCollisionExit2D", new Collision2D(b));
-            foreach (Component c in b.GetComponents<Component>()) Send(c, "OnCollisionExit2D", new Collision2D(a));
+            foreach (Component c in a.GetComponents<Component>()) Send(c, message, new Collision2D(b));
+            foreach (Component c in b.GetComponents<Component>()) Send(c, message, new Collision2D(a));
         }
 
         internal static void End(string how)
