@@ -17,7 +17,7 @@ public class NumberChange : MonoBehaviour
     private int currentIndex;
 
     // Diccionario de números
-    private Dictionary<string, int> colorDictionary = new Dictionary<string, int>()
+    private Dictionary<string, int> numberDictionary = new Dictionary<string, int>()
     {
         {"Ijkwa", 1 },
         {"Moga", 2},
@@ -45,7 +45,7 @@ public class NumberChange : MonoBehaviour
         if (currentIndex < 0)
         {
             // Wraps from the first entry to the last, so with 10 words index -1 becomes 9.
-            currentIndex = colorDictionary.Count - 1;
+            currentIndex = numberDictionary.Count - 1;
         }
 
         // Actualizar el número y el texto
@@ -57,7 +57,7 @@ public class NumberChange : MonoBehaviour
     {
         // Aumentar el índice actual
         currentIndex++;
-        if (currentIndex >= colorDictionary.Count)
+        if (currentIndex >= numberDictionary.Count)
         {
             // Wraps from the last entry back to the first, so with 10 words index 10 becomes 0.
             currentIndex = 0;
@@ -70,14 +70,14 @@ public class NumberChange : MonoBehaviour
     private void UpdateNumber()
     {
         // Obtener el nombre del número correspondiente al índice
-        string colorName = GetNumberNameByIndex(currentIndex);
+        string numberName = GetNumberNameByIndex(currentIndex);
 
         // Obtener el número correspondiente al nombre
-        int color = colorDictionary[colorName];
+        int numberValue = numberDictionary[numberName];
 
         // Actualizar el número y su nombre
-        Number.text = color.ToString();
-        Texto.text = colorName;
+        Number.text = numberValue.ToString();
+        Texto.text = numberName;
     }
 
     /// <summary>
@@ -87,7 +87,7 @@ public class NumberChange : MonoBehaviour
     private string GetNumberNameByIndex(int index)
     {
         int i = 0;
-        foreach (var pair in colorDictionary)
+        foreach (var pair in numberDictionary)
         {
             if (i == index)
             {
