@@ -34,20 +34,20 @@ public class lvlCuerpo : MonoBehaviour
     public void GetText()
     {
         // The label's current text is the lookup key.
-        string number = textMeshPro.text;
+        string palabra = textMeshPro.text;
 
         // Verificar que el diccionario contiene la palabra
-        if (TextDictionary.ContainsKey(number))
+        if (TextDictionary.ContainsKey(palabra))
         {
             // Mostrar la traducción correspondiente a la palabra
-            EasyUI.Toast.Toast.Show(TextDictionary[number],2f, EasyUI.Toast.ToastColor.Green);
+            EasyUI.Toast.Toast.Show(TextDictionary[palabra],2f, EasyUI.Toast.ToastColor.Green);
             audioSource.clip = cambiar; 
             audioSource.Play();
         }
         else
         {
             // Unknown words only log a message and play no sound.
-            Debug.Log("No se encontró el número correspondiente para el texto: " + number);
+            Debug.Log("No se encontró el número correspondiente para el texto: " + palabra);
         }
     }
 }
