@@ -424,7 +424,7 @@ public class lvlCuerpoFin : MonoBehaviour
         {
             finJuego = true;
             // Iniciar la transición al final del nivel
-            StartCoroutine(LoadNextScene());
+            StartCoroutine(MostrarPanelFinal());
         }
     }
     public GameObject PausePanel; // Referencia al panel de pausa
@@ -437,7 +437,7 @@ public class lvlCuerpoFin : MonoBehaviour
     public TextMeshProUGUI respuestas;
     public TextMeshProUGUI total;
 
-    private System.Collections.IEnumerator LoadNextScene()
+    private IEnumerator MostrarPanelFinal()
     {
         // Blocks further drags while the end sequence runs.
         blockPanel.SetActive(true);
