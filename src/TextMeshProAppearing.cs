@@ -149,14 +149,14 @@ public class TextMeshProAppearing : MonoBehaviour
         if (collision.gameObject.CompareTag("Respuestas") )
         {
             // Obtener la referencia al objeto GameObject de la imagen que contiene el Sprite Renderer
-            SpriteRenderer imageObject = collision.gameObject.GetComponent<SpriteRenderer>();
+            SpriteRenderer imageRenderer = collision.gameObject.GetComponent<SpriteRenderer>();
 
             // Verificar si el objeto de la imagen tiene asignado el color correcto
-            if (imageObject != null )
+            if (imageRenderer != null )
             {
                 // Compares the swatch colour with the chosen one, so two dictionary entries with
                 // the same colour would both count as correct.
-                if (imageObject.color.Equals(correctColor))
+                if (imageRenderer.color.Equals(correctColor))
                 {
                     // Respuesta correcta
 
